@@ -1,0 +1,45 @@
+using System.Collections.Generic;
+using UnityEngine;
+using Xunit;
+
+// The game's state is static: one test at a time.
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+/// <summary>
+/// Each test has its own save file and seed, and drives frames as the console start does.
+/// </summary>
+public abstract class GameTest : System.IDisposable
+{
+	readonly string prefs = System.IO.Path.GetTempFileName();
+
+	protected GameTest()
+	{
+		System.IO.File.Delete(prefs);
+		PlayerPrefs.path = prefs;
+		Global.tutorial = false;
+		Random.InitState(7);
+	}
+
+	public void Dispose() { System.IO.File.Delete(prefs); }
+
+	// A new run: scene 0 built, as the console start begins.
+	protected List<string> Boot()
+	{
+		Engine.Boot();
+		return Engine.TakeOutput();
+	}
+
+	// Input lines as typed at the console start; returns all that they printed.
+	protected List<string> Keys(params string[] lines)
+	{
+		var all = new List<string>();
+		foreach (string line in lines) all.AddRange(Program.Step(line));
+		return all;
+	}
+
+	protected static List<string> Join(List<string> a, List<string> b) { a.AddRange(b); return a; }
+
+	protected static string Scene { get { return Application.loadedLevelName; } }
+	protected static T Find<T>(string name) where T : class { return GameObject.Find(name).GetComponent<T>(); }
+	protected static string TextOf(string name) { return Find<UnityEngine.UI.Text>(name).text; }
+}
