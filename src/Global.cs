@@ -170,7 +170,7 @@ public class Global : MonoBehaviour {
 	}
 	public void ResetState(){
 		//reset values
-		for (int i=0; i<levelLast; i++){
+		for (int i=0, last=levelLast; i<last; i++){
 			if (i>=level){
 				moneyEnd[i]=0;	collectedEnd[i]=0;	damageEnd[i]=0;	storyEnd[i]=0;	deaths[i]=0;	levelLast=level;	//all scores except budget
 			}
