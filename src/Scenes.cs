@@ -349,7 +349,7 @@ public static class Scenes {
 			ge.interestingDebrisPerSession = 3;	ge.specialsLevel = new Vector2(0, 5);
 			ge.asteroidScan = scan.transform;	ge.asteroid = asteroid.transform;	ge.fuel = fuel.transform;
 			ge.interestingDebris = interesting.transform;	ge.debris = debris.transform;	ge.largeAsteroid = large.transform;
-			ge.solarFlare = Obj("Solar Flare", generator).AddComponent<ParticleSystem>();
+			ge.solarFlare = Obj("Solar Flare Particles", generator).AddComponent<ParticleSystem>();
 			ge.alert = alert;
 		}
 		sd.backSource.Play();

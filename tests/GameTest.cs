@@ -39,6 +39,25 @@ public abstract class GameTest : System.IDisposable
 
 	protected static List<string> Join(List<string> a, List<string> b) { a.AddRange(b); return a; }
 
+	// A new run through the menu into mission 1's shop, with the tutorial played.
+	protected void ToShop()
+	{
+		Boot();
+		Keys("1");
+		Global.tutorialPlayed = true;
+		Keys("space", "130", "down", "space", "100");
+		Assert.Contains("scene: Level_1", Keys("space"));
+		Keys("1");
+	}
+
+	// Buys six tool steps (three ammo, three scanners) and thirty fuel steps, then launches.
+	protected void ToPlay()
+	{
+		ToShop();
+		Keys("30 right", "1", "down", "60 right", "1", "space", "120");
+		Assert.Equal("play", Global.state);
+	}
+
 	protected static string Scene { get { return Application.loadedLevelName; } }
 	protected static T Find<T>(string name) where T : class { return GameObject.Find(name).GetComponent<T>(); }
 	protected static string TextOf(string name) { return Find<UnityEngine.UI.Text>(name).text; }
