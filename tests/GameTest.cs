@@ -58,6 +58,16 @@ public abstract class GameTest : System.IDisposable
 		Assert.Equal("play", Global.state);
 	}
 
+	protected static GameObject Probe { get { return GameObject.Find("Satelite"); } }
+
+	// Keeps the field empty but for what a test puts in it.
+	protected static void QuietField()
+	{
+		Find<Generator>("Generator").enabled = false;
+		Find<GeneratorBack>("Generator Back Left").enabled = false;
+		Find<GeneratorBack>("Generator Back Right").enabled = false;
+	}
+
 	protected static string Scene { get { return Application.loadedLevelName; } }
 	protected static T Find<T>(string name) where T : class { return GameObject.Find(name).GetComponent<T>(); }
 	protected static string TextOf(string name) { return Find<UnityEngine.UI.Text>(name).text; }

@@ -5,8 +5,6 @@ using Xunit;
 
 public class LevelTests : GameTest
 {
-	static GameObject Probe { get { return GameObject.Find("Satelite"); } }
-
 	static int Visible(string parent)
 	{
 		int n = 0;
@@ -20,14 +18,6 @@ public class LevelTests : GameTest
 		var g = Find<Generator>("Generator");
 		Transform original = prefab == "fuel" ? g.fuel : prefab == "scan" ? g.asteroidScan : prefab == "debris" ? g.debris : g.interestingDebris;
 		return Object.Instantiate(original, new Vector3(x, 0, z), Quaternion.identity).gameObject;
-	}
-
-	// Keeps the field empty but for what a test puts in it.
-	static void QuietField()
-	{
-		Find<Generator>("Generator").enabled = false;
-		Find<GeneratorBack>("Generator Back Left").enabled = false;
-		Find<GeneratorBack>("Generator Back Right").enabled = false;
 	}
 
 	// Job 8: buy and sell tools and fuel; models, sliders and budget follow; space starts with what was bought.

@@ -5,15 +5,6 @@ using Xunit;
 
 public class OutcomeTests : GameTest
 {
-	static GameObject Probe { get { return GameObject.Find("Satelite"); } }
-
-	static void QuietField()
-	{
-		Find<Generator>("Generator").enabled = false;
-		Find<GeneratorBack>("Generator Back Left").enabled = false;
-		Find<GeneratorBack>("Generator Back Right").enabled = false;
-	}
-
 	static GameObject Spawn(Transform prefab, float x, float z)
 	{
 		return Object.Instantiate(prefab, new Vector3(x, 0, z), Quaternion.identity).gameObject;
