@@ -44,6 +44,18 @@ namespace UnityEngine
 			try { Scenes.Build(scene); }
 			finally { building = false; }
 			Event("scene: " + scene);
+			// The new scene's visible texts are reported as changed.
+			foreach (GameObject go in objects)
+			{
+				Text t = go.GetComponent<Text>();
+				if (t != null && !go.keep && go.activeInHierarchy && t.text != "" && t.color.a > 0 && Shown(go.transform)) TextChanged(t);
+			}
+		}
+
+		static bool Shown(Transform t)
+		{
+			Canvas c = t.gameObject.GetComponent<Canvas>();
+			return (c == null || c.enabled) && (t.parent == null || Shown(t.parent));
 		}
 
 		// Marks an object built only as an original to copy: not found, stepped or collided.
