@@ -165,7 +165,7 @@ public static class Scenes {
 
 		var explosion = Obj("Explosion").AddComponent<ParticleSystem>();
 		var ex = explosion.gameObject.AddComponent<Explosion>();
-		ex.parts = explosionPart.transform;	ex.amount = new Vector2(3, 6);	ex.alarm = 50;
+		ex.parts = explosionPart.transform;	ex.amount = new Vector2(3, 6);	ex.alarm = 100;
 		Box(explosion.gameObject, true, 3, 3, 3);
 		explosion.gameObject.AddComponent<Movement>();
 		Prefab(explosion);

@@ -144,6 +144,7 @@ public class LevelTests : GameTest
 		Assert.Equal(1, Global.dataCollected);
 		Assert.Equal(5, Global.money);
 		Assert.Contains("sound: Sputnik Fuel", core);
+		Assert.Contains(core, line => line.StartsWith("sound: Grain"));
 		Assert.Null(GameObject.Find("Data Core"));
 	}
 
