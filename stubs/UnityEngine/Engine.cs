@@ -36,7 +36,7 @@ namespace UnityEngine
 		{
 			foreach (GameObject go in objects.ToArray())
 			{
-				if (!Root(go).keep) Drop(go);
+				if (go.transform.parent == null && !go.keep) Drop(go);
 			}
 			touching.Clear();
 			sceneIndex = System.Array.IndexOf(Scenes.order, scene);
@@ -48,7 +48,7 @@ namespace UnityEngine
 			foreach (GameObject go in objects)
 			{
 				Text t = go.GetComponent<Text>();
-				if (t != null && !go.keep && go.activeInHierarchy && t.text != "" && t.color.a > 0 && Shown(go.transform)) TextChanged(t);
+				if (t != null && !Root(go).keep && go.activeInHierarchy && t.text != "" && t.color.a > 0 && Shown(go.transform)) TextChanged(t);
 			}
 		}
 
@@ -59,23 +59,20 @@ namespace UnityEngine
 		}
 
 		// Marks an object built only as an original to copy: not found, stepped or collided.
-		public static void Prefab(GameObject go)
-		{
-			go.live = false;
-			objects.Remove(go);
-			foreach (Transform child in go.transform.children) Prefab(child.gameObject);
-		}
+		public static void Prefab(GameObject go) { Drop(go); }
 
-		static GameObject Root(GameObject go)
+		internal static GameObject Root(GameObject go)
 		{
 			while (go.transform.parent != null) go = go.transform.parent.gameObject;
 			return go;
 		}
 
+		// Takes the object and its children out of the live ones.
 		static void Drop(GameObject go)
 		{
 			go.live = false;
 			objects.Remove(go);
+			foreach (Transform child in go.transform.children) Drop(child.gameObject);
 		}
 
 		// One frame with these keys held: the fixed steps due, then Update, then destroys and a scene load.
@@ -91,16 +88,7 @@ namespace UnityEngine
 			}
 			StartAll();
 			foreach (MonoBehaviour mb in Running()) Send(mb, "Update");
-			foreach (GameObject go in destroyed)
-			{
-				foreach (GameObject part in objects.ToArray())
-				{
-					for (Transform t = part.transform; t != null; t = t.parent)
-					{
-						if (t.gameObject == go) { Drop(part); break; }
-					}
-				}
-			}
+			foreach (GameObject go in destroyed) Drop(go);
 			destroyed.Clear();
 			if (requested != null)
 			{

@@ -17,9 +17,7 @@ namespace UnityEngine
 
 		public static void DontDestroyOnLoad(Object target)
 		{
-			GameObject go = target as GameObject ?? (target as Component).gameObject;
-			while (go.transform.parent != null) go = go.transform.parent.gameObject;
-			go.keep = true;
+			Engine.Root(target as GameObject ?? (target as Component).gameObject).keep = true;
 		}
 
 		// Copies the object with its children and components; fields that point into the original point into the copy.
