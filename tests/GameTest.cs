@@ -39,13 +39,27 @@ public abstract class GameTest : System.IDisposable
 
 	protected static List<string> Join(List<string> a, List<string> b) { a.AddRange(b); return a; }
 
-	// A new run through the menu into mission 1's shop, with the tutorial played.
-	protected void ToShop()
+	// A new run to the main menu, with the tutorial played or not.
+	protected void ToMenu(bool tutorialPlayed)
 	{
 		Boot();
 		Keys("1");
-		Global.tutorialPlayed = true;
-		Keys("space", "130", "down", "space", "100");
+		EnterMenu(tutorialPlayed);
+	}
+
+	// From the start screen of a run already begun into the main menu.
+	protected void EnterMenu(bool tutorialPlayed)
+	{
+		Global.tutorialPlayed = tutorialPlayed;
+		Keys("space", "130");
+		Assert.Equal("Menu", Scene);
+	}
+
+	// A new run through the menu into mission 1's shop, with the tutorial played.
+	protected void ToShop()
+	{
+		ToMenu(true);
+		Keys("down", "space", "100");
 		Assert.Contains("scene: Level_1", Keys("space"));
 		Keys("1");
 	}
@@ -58,12 +72,20 @@ public abstract class GameTest : System.IDisposable
 		Assert.Equal("play", Global.state);
 	}
 
+	protected static Generator Field { get { return Find<Generator>("Generator"); } }
+
+	// Copies one of the scene's prefabs into the field, as the generators do.
+	protected static GameObject Spawn(Transform prefab, float x, float z)
+	{
+		return Object.Instantiate(prefab, new Vector3(x, 0, z), Quaternion.identity).gameObject;
+	}
+
 	protected static GameObject Probe { get { return GameObject.Find("Satelite"); } }
 
 	// Keeps the field empty but for what a test puts in it.
 	protected static void QuietField()
 	{
-		Find<Generator>("Generator").enabled = false;
+		Field.enabled = false;
 		Find<GeneratorBack>("Generator Back Left").enabled = false;
 		Find<GeneratorBack>("Generator Back Right").enabled = false;
 	}

@@ -12,14 +12,6 @@ public class LevelTests : GameTest
 		return n;
 	}
 
-	// Copies one of the level's prefabs into the field, as the generator does.
-	static GameObject Spawn(string prefab, float x, float z)
-	{
-		var g = Find<Generator>("Generator");
-		Transform original = prefab == "fuel" ? g.fuel : prefab == "scan" ? g.asteroidScan : prefab == "debris" ? g.debris : g.interestingDebris;
-		return Object.Instantiate(original, new Vector3(x, 0, z), Quaternion.identity).gameObject;
-	}
-
 	// Job 8: buy and sell tools and fuel; models, sliders and budget follow; space starts with what was bought.
 	[Fact]
 	public void ShopBuysSellsAndStarts()
@@ -88,7 +80,7 @@ public class LevelTests : GameTest
 		Keys("10 left");
 		Assert.Equal(0, Global.fuel);
 		Assert.Equal(0.8f, Find<Text>("Fuel Alert").color.a);
-		Spawn("fuel", Probe.transform.position.x + 0.7f, 3);
+		Spawn(Field.fuel, Probe.transform.position.x + 0.7f, 3);
 		var pickup = Keys("20");
 		Assert.Equal(60, Global.fuel);
 		Assert.Equal(0f, Find<Text>("Fuel Alert").color.a);
@@ -105,7 +97,7 @@ public class LevelTests : GameTest
 	{
 		ToPlay();
 		QuietField();
-		var scan = Spawn("scan", Probe.transform.position.x + 3, 10);
+		var scan = Spawn(Field.asteroidScan, Probe.transform.position.x + 3, 10);
 		var pass = Keys("40");
 		Assert.Equal(1, Global.dataCollected);
 		Assert.Equal(2, Global.money);
@@ -123,7 +115,7 @@ public class LevelTests : GameTest
 		ToPlay();
 		QuietField();
 		float x = Probe.transform.position.x;
-		var debris = Spawn("debris", x, 30);
+		var debris = Spawn(Field.debris, x, 30);
 		var fire = Keys("space");
 		Assert.Contains("sound: Launch", fire);
 		Assert.Equal(2, Global.projectiles);
@@ -136,7 +128,7 @@ public class LevelTests : GameTest
 		Assert.NotNull(GameObject.Find("Explosion Part"));
 		Assert.True(Find<Image>("Noise").color.a > 0);
 
-		var interesting = Spawn("interesting", x, 30);
+		var interesting = Spawn(Field.interestingDebris, x, 30);
 		Keys("space", "36");
 		Assert.False(interesting.live);
 		Assert.NotNull(GameObject.Find("Data Core"));
@@ -155,7 +147,7 @@ public class LevelTests : GameTest
 	{
 		ToPlay();
 		Probe.GetComponent<Collider>().enabled = false;
-		Find<Generator>("Generator").specialsLevel = new Vector2(3, 4);
+		Field.specialsLevel = new Vector2(3, 4);
 		var seen = new HashSet<string>();
 		var printed = new List<string>();
 		float lowest = 0;
@@ -172,7 +164,7 @@ public class LevelTests : GameTest
 		Assert.Contains("text: Alert = ALERT: CHAOS DRIFT", printed);
 		Assert.Contains("sound: Alarm", printed);
 		Assert.Contains("sound: Solar Flare", printed);
-		Assert.True(Find<Generator>("Generator").solarFlare.emitted > 0);
+		Assert.True(Field.solarFlare.emitted > 0);
 		Assert.True(lowest >= -40.5f);
 		Keys("600");
 		Assert.Null(GameObject.Find("Debris"));
@@ -207,7 +199,7 @@ public class LevelTests : GameTest
 		ToPlay();
 		QuietField();
 		Global.scanners = scanners;
-		Spawn("scan", Probe.transform.position.x + 4.5f, 10);
+		Spawn(Field.asteroidScan, Probe.transform.position.x + 4.5f, 10);
 		Keys("40");
 		Assert.Equal(data, Global.dataCollected);
 	}

@@ -3,16 +3,6 @@ using Xunit;
 
 public class MenuTests : GameTest
 {
-	// From a new run to the main menu, with the tutorial played or not.
-	void ToMenu(bool tutorialPlayed)
-	{
-		Boot();
-		Keys("1");
-		Global.tutorialPlayed = tutorialPlayed;
-		Keys("space", "130");
-		Assert.Equal("Menu", Scene);
-	}
-
 	static void Results(int levelLast, int[] story)
 	{
 		Global.levelLast = levelLast;
@@ -65,7 +55,7 @@ public class MenuTests : GameTest
 		Boot();
 		Keys("1");
 		Results(2, new[] { 1, 2, 0, 0 });
-		ToMenuKeepingResults();
+		EnterMenu(true);
 		Keys("down", "space", "100", "space");
 		Assert.True(GameObject.Find("Reset") != null);
 		Assert.Contains("sound: Menu Move", Keys("1", "right"));
@@ -79,12 +69,6 @@ public class MenuTests : GameTest
 		Assert.Equal("0|0|0|0", PlayerPrefs.GetString("Story End"));
 	}
 
-	void ToMenuKeepingResults()
-	{
-		Global.tutorialPlayed = true;
-		Keys("space", "130");
-	}
-
 	// Job 6: hold backspace and b, release r: progress reset, saved, program quits; the next menu is new.
 	[Fact]
 	public void HiddenResetClearsProgressAndQuits()
@@ -92,7 +76,7 @@ public class MenuTests : GameTest
 		Boot();
 		Keys("1");
 		Results(2, new[] { 1, 2, 0, 0 });
-		ToMenuKeepingResults();
+		EnterMenu(true);
 		Keys("backspace b r", "backspace b");
 		Assert.True(Engine.quit);
 		Assert.Equal(0, PlayerPrefs.GetInt("Tutorial Played"));
@@ -109,7 +93,7 @@ public class MenuTests : GameTest
 		Boot();
 		Keys("1");
 		Results(2, new[] { 1, 2, 0, 0 });
-		ToMenuKeepingResults();
+		EnterMenu(true);
 		Keys("down");
 		Assert.Equal("MISSION FINISHED\nData collected: 5/12\nBonus get: $10 million\nProbe state: undamaged\nMentionable results: "
 			+ "Developed technology for this mission led to advantages of common products.", TextOf("Info"));
@@ -130,7 +114,7 @@ public class MenuTests : GameTest
 		Boot();
 		Keys("1");
 		Results(3, new[] { s0, s1, s2, 0 });
-		ToMenuKeepingResults();
+		EnterMenu(true);
 		Keys("down", "1", "down", "1", "down", "1", "down");
 		Assert.Equal("CANCELLED\nSelect for further informations.", TextOf("Info"));
 		Keys("1", "space", "100");

@@ -1,17 +1,9 @@
-using System.Collections.Generic;
 using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
 
 public class OutcomeTests : GameTest
 {
-	static GameObject Spawn(Transform prefab, float x, float z)
-	{
-		return Object.Instantiate(prefab, new Vector3(x, 0, z), Quaternion.identity).gameObject;
-	}
-
-	static Transform Debris { get { return Find<Generator>("Generator").debris; } }
-
 	// Job 14: a border bounces and damages, debris damages and is removed, meshes and music follow, the third hit ends the run.
 	[Fact]
 	public void HitsDamageTheProbeUntilGameOver()
@@ -30,13 +22,13 @@ public class OutcomeTests : GameTest
 		Assert.Equal("Scanner 3 1", Find<Scanner_Script>("Ad_Scanners").mf.mesh.name);
 		Assert.Equal("Music 1", Find<AudioSource>("Music").clip.name);
 
-		var debris = Spawn(Debris, Probe.transform.position.x - 1, 5);
+		var debris = Spawn(Field.debris, Probe.transform.position.x - 1, 5);
 		Keys("20");
 		Assert.Equal(2, Satelite.damaged);
 		Assert.False(debris.live);
 		Assert.Equal("Music 2", Find<AudioSource>("Music").clip.name);
 
-		Spawn(Debris, Probe.transform.position.x - 1, 5);
+		Spawn(Field.debris, Probe.transform.position.x - 1, 5);
 		var over = Keys("20");
 		Assert.Contains("shown: Game Over", over);
 		Assert.Equal("gameover", Global.state);
@@ -55,8 +47,7 @@ public class OutcomeTests : GameTest
 	{
 		ToPlay();
 		QuietField();
-		var g = Find<Generator>("Generator");
-		Spawn(kind == "scan" ? g.asteroidScan : g.largeAsteroid, Probe.transform.position.x, 10);
+		Spawn(kind == "scan" ? Field.asteroidScan : Field.largeAsteroid, Probe.transform.position.x, 10);
 		Assert.Contains("shown: Game Over", Keys("40"));
 		Assert.Equal(0, Satelite.damaged);
 		Assert.Contains("scene: Menu", Keys("down", "1", "space"));
@@ -107,8 +98,8 @@ public class OutcomeTests : GameTest
 		Assert.Equal("shopping", Global.state);
 
 		Keys("1", "10 right", "1", "down", "right", "1", "space", "120");
-		Find<Generator>("Generator").enabled = false;
-		Object.Instantiate(Find<Generator>("Generator").asteroidScan, new Vector3(Probe.transform.position.x + 3, 0, 10), Quaternion.identity);
+		Field.enabled = false;
+		Spawn(Field.asteroidScan, Probe.transform.position.x + 3, 10);
 		Keys("3781", "2");
 		Assert.Equal("$2 million", TextOf("Money Total"));
 		var saved = Keys("space");

@@ -5,8 +5,7 @@ public class TutorialTests : GameTest
 {
 	void ToTutorial()
 	{
-		Boot();
-		Keys("1", "space", "130");
+		ToMenu(false);
 		Assert.Contains("scene: Tutorial", Keys("space"));
 		Assert.True(Global.tutorial);
 	}
@@ -73,7 +72,7 @@ public class TutorialTests : GameTest
 
 		Keys("100", "space");
 		var gene = Find<GeneratorTutorial>("Generator");
-		Object.Instantiate(gene.asteroidScanTutorial, new Vector3(Probe.transform.position.x, 0, 10), Quaternion.identity);
+		Spawn(gene.asteroidScanTutorial, Probe.transform.position.x, 10);
 		Assert.Contains("shown: Game Over", Keys("40"));
 		Assert.Contains("scene: Tutorial", Keys("return"));
 		Assert.True(Global.tutorial);
