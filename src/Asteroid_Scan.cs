@@ -31,9 +31,9 @@ public class Asteroid_Scan : MonoBehaviour {
 			Global.dataCollected ++;
 			Satelite.scanned = true;
 			Global.money += money;
-			// Swapping to the cleared material only changes the look; the trigger stays live, so
-			// re-entering pays again.
+			// The cleared material shows it, and the scan range is switched off so it pays only once.
 			this.GetComponentInChildren<Renderer>().material = cleared;
+			scanRange.enabled = false;
 			GameObject.Find("GUI").GetComponent<GUIscript>().SetGetMoney(this.transform, money);
 			asteroidScanned.Play();
 			if(Global.tutorial){

@@ -106,6 +106,13 @@ public class LevelTests : GameTest
 		Assert.Contains("text: Data = 1/12", pass);
 		Assert.Equal("Cleared", scan.transform.children[0].gameObject.GetComponent<MeshRenderer>().material.name);
 		Assert.Equal("play", Global.state);
+
+		// With the field held still, flying out of a scanned asteroid's range and back does not scan it again.
+		Satelite.vspeed = 0;
+		Spawn(Field.asteroidScan, Probe.transform.position.x + 4, 0);
+		Keys("40 left", "80 right");
+		Assert.Equal(2, Global.dataCollected);
+		Assert.Equal(4, Global.money);
 	}
 
 	// Job 13: space fires; a missile destroys debris with an explosion and noise; interesting debris leaves a core that pays.
