@@ -15,8 +15,8 @@ public class DataScript : MonoBehaviour {
 	
 	// Update is called once per frame
 	void FixedUpdate () {
-		// Vector2 drops z, so the pull-in radius of 3 ignores depth.
-		distance = Vector2.Distance( player.transform.position, transform.position);
+		// The pull-in radius of 3 counts depth too, so only a nearby pickup is drawn in.
+		distance = Vector3.Distance( player.transform.position, transform.position);
 		transform.Rotate( new Vector3(0,rotationSpeed,0));
 		if(distance < 3){
 			// Within range the pickup slides toward the craft by 0.2 units per fixed tick.

@@ -139,12 +139,18 @@ public class LevelTests : GameTest
 		Keys("space", "36");
 		Assert.False(interesting.live);
 		Assert.NotNull(GameObject.Find("Data Core"));
-		var core = Keys("45");
+		var core = Keys("65");
 		Assert.Equal(1, Global.dataCollected);
 		Assert.Equal(5, Global.money);
 		Assert.Contains("sound: Sputnik Fuel", core);
 		Assert.Contains(core, line => line.StartsWith("sound: Grain"));
 		Assert.Null(GameObject.Find("Data Core"));
+
+		// A core far ahead in line with the probe only scrolls in; it is not pulled from afar.
+		var far = Spawn(Field.interestingDebris.GetComponent<Debris_Scan>().data, x + 1, 30);
+		Keys("1");
+		Assert.Equal(x + 1, far.transform.position.x);
+		Assert.Equal(29.7f, far.transform.position.z, 3);
 	}
 
 	// Job 11: scan asteroids with fuel, debris, interesting debris, the special parts and background debris come in
