@@ -198,9 +198,9 @@ public class Generator : MonoBehaviour {
 					//solar flare
 					if (time>=partLength-80 && time<=partLength){
 						// Emission peaks near partLength-30 and falls off with distance, e.g. 50
-						// frames away emits 10 particles.
+						// frames away emits 10 particles; the peak frame counts as 1 away, 500.
 						float dif=Mathf.Abs(time-(partLength-30));
-						int amount=Mathf.FloorToInt(500/dif);
+						int amount=Mathf.FloorToInt(500/Mathf.Max(dif, 1));
 						solarFlare.Emit(amount);
 					}
 					if (time==partLength-80){

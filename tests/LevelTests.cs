@@ -166,7 +166,9 @@ public class LevelTests : GameTest
 		float lowest = 0;
 		while (Global.secondsLeft > 5)
 		{
+			int flare = Field.solarFlare.emitted;
 			printed.AddRange(Keys("10"));
+			Assert.InRange(Field.solarFlare.emitted - flare, 0, 5000);
 			foreach (GameObject go in Engine.objects)
 			{
 				seen.Add(go.name);

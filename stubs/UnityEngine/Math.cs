@@ -79,6 +79,7 @@ namespace UnityEngine
 		public const float Deg2Rad = (float)(System.Math.PI / 180);
 		public static float Sin(float f) { return (float)System.Math.Sin(f); }
 		public static float Abs(float f) { return System.Math.Abs(f); }
+		public static float Max(float a, float b) { return System.Math.Max(a, b); }
 		public static float Ceil(float f) { return (float)System.Math.Ceiling(f); }
 		public static float Floor(float f) { return (float)System.Math.Floor(f); }
 		public static int FloorToInt(float f) { return (int)System.Math.Floor(f); }
