@@ -29,7 +29,7 @@ public class GUIscript : MonoBehaviour {
 			min="00:";
 		}
 		if (Global.secondsLeft>=60)
-			sec=("0"+(Global.secondsLeft-60)).ToString();
+			sec=(Global.secondsLeft-60).ToString("00");
 		else if (Global.secondsLeft<10)
 			sec=("0"+(Global.secondsLeft)).ToString();
 		else

@@ -57,6 +57,11 @@ public class LevelTests : GameTest
 		var overlay = Find<SpriteRenderer>("Scanner Overlay");
 		Assert.True(overlay.enabled);
 		Assert.Equal("Scanners 3", overlay.sprite.name);
+		// A clock over 70 seconds shows two digits of seconds.
+		Global.secondsLeft = 75;
+		Keys("1");
+		Assert.StartsWith("01:15.", TextOf("Clock"));
+		Global.secondsLeft = 60;
 		var flying = Keys("60");
 		Assert.Contains("sound: Scanner Beep", flying);
 		Assert.Equal(59, Global.secondsLeft);
