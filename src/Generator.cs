@@ -235,6 +235,7 @@ public class Generator : MonoBehaviour {
 			}else{
 				Instantiate(asteroidScan, new Vector3(xPos*side, 0, transform.position.z), Quaternion.identity);
 				Instantiate(fuel, new Vector3((xPos+4)*side, 0, transform.position.z), Quaternion.identity);
+				tutAsteroid=false;	//the tutorial's asteroid came, so its debris step may follow
 			}
 		}
 	}
