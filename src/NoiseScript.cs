@@ -118,15 +118,16 @@ public class NoiseScript : MonoBehaviour
 		//percentage position of missile over satelite
 		distance = Vector3.Distance(new Vector3(0.0f,0.0f,other.position.z), new Vector3(0.0f,0.0f,0.0f));
 		// Scaled by 120: a hit at z 60 gives 0.5, so a delay of 20 steps and strength 0.15;
-		// farther hits start later and look weaker. Beyond 120 the strength turns zero or
-		// negative.
+		// farther hits start later and look weaker, and from 120 on they show none.
 		distance /= 120.0f;
+		if (distance >= 1.0f) return;
 
 		//percentage values of missile strength
 		//noise at and far from satelite
 		delD = 40.0f * distance;
 		strD = 0.3f * (1.0f - distance);
 		durD = 10.0f;
+		dirD = 1;
 		// The ramp takes about ten steps whatever the strength.
 		speD = strD * 0.1f;
 		delayedActive = true;
