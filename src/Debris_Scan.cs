@@ -24,10 +24,9 @@ public class Debris_Scan : MonoBehaviour {
 			// Leaves a data pickup where the debris was.
 			Instantiate(data, transform.position, Quaternion.identity);
 			Destroy(this.gameObject);
-		}
-		// Outside the hit check, so in the tutorial any collision reports a destroy.
-		if (Global.tutorial) {
-			GameObject.Find("GUI").GetComponent<TutorialScript>().Destroyed(true);
+			if (Global.tutorial) {
+				GameObject.Find("GUI").GetComponent<TutorialScript>().Destroyed(true);
+			}
 		}
 	}
 }
