@@ -45,7 +45,7 @@ public class Scanner : MonoBehaviour
         if (Global.state == "play")
         {
             time++;
-            if (time == countdown)
+            if (time >= countdown)
             {
                 time = 0;
                 beeping.Play();
