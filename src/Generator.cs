@@ -53,7 +53,7 @@ public class Generator : MonoBehaviour {
 		time=(int)dataRegion.y;	//tell it to create a new part
 		//side
 		side=-1;
-		if (Random.Range(0, 1)==1){ side=1; }
+		if (Random.Range(0, 2)==1){ side=1; }
 		special=false;
 		// Frame within the current part at which CreateData places the scan asteroid or
 		// interesting debris.
@@ -256,7 +256,7 @@ public class Generator : MonoBehaviour {
 			if (debrisReg[i]==time){
 				float p=time;
 				float lowPos;
-				float r=Random.Range(0, 1);
+				float r=Random.Range(0, 2);
 				float xpos;
 				// Path is a half sine over the part, converted from degrees to radians. It peaks
 				// at xPos+2 mid-part, e.g. xPos 8 gives 10, and returns to 0 at the end.
