@@ -17,9 +17,11 @@ public class GeneratorBack : MonoBehaviour {
 			for (int d=1; d<distance.Length; d++){	//less 40, 80, 160
 				distance[d]*=2;
 			}
-		}else if (QualitySettings.GetQualityLevel() < 3){	//<medium
+		}
+		if (QualitySettings.GetQualityLevel() < 3){	//<medium
 			distance[0]*=2;		//less 20
-		}else if (QualitySettings.GetQualityLevel() < 2){	//<fastest
+		}
+		if (QualitySettings.GetQualityLevel() < 2){	//<fastest
 			for (int d=0; d<distance.Length; d++){	//less 80, 160, 320, 640
 				distance[d]*=2;
 			}
