@@ -126,7 +126,7 @@ public class PausedScript : MonoBehaviour
 						Global.tutorialPlayed = true;
 						Global.tutorial = false;
 					}
-					// Time scale is not reset before loading the menu.
+					// ResetValues also sets the time scale back to 1 before the menu loads.
 					Global.state = "shopping";
 					GameObject.Find("Global").GetComponent<Global>().ResetValues();
 					SceneManager.LoadScene("Menu");
