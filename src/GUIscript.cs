@@ -31,13 +31,13 @@ public class GUIscript : MonoBehaviour {
 		if (Global.secondsLeft>=60)
 			sec=(Global.secondsLeft-60).ToString("00");
 		else if (Global.secondsLeft<10)
-			sec=("0"+(Global.secondsLeft)).ToString();
+			sec="0"+Global.secondsLeft;
 		else
 			sec=(Global.secondsLeft).ToString();
 		// Hundredths counting down within a second, e.g. frameCount 0 gives 100, 30 gives 50.
 		micSec=((int)Mathf.Floor((60-Global.frameCount)/0.6f));
 		if (micSec<10)
-			microSeconds=("0"+micSec).ToString();
+			microSeconds="0"+micSec;
 		else
 			microSeconds=(micSec).ToString();
 		if (Global.secondsLeft>0){

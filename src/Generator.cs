@@ -140,10 +140,10 @@ public class Generator : MonoBehaviour {
 					if (time==4){
 						Transform copy;
 						if (Random.Range(0, 2)==0){
-							copy =Instantiate(largeAsteroid, new Vector3(Random.Range(40, 64), 0, transform.position.z+64), Quaternion.identity) as Transform;
+							copy =Instantiate(largeAsteroid, new Vector3(Random.Range(40, 64), 0, transform.position.z+64), Quaternion.identity);
 							copy.GetComponent<Rigidbody>().velocity+=new Vector3(-5f, 0f, 0f);
 						}else{
-							copy =Instantiate(largeAsteroid, new Vector3(Random.Range(-40, -64), 0, transform.position.z+64), Quaternion.identity) as Transform;
+							copy =Instantiate(largeAsteroid, new Vector3(Random.Range(-40, -64), 0, transform.position.z+64), Quaternion.identity);
 							copy.GetComponent<Rigidbody>().velocity+=new Vector3(5f, 0f, 0f);
 						}
 					}

@@ -33,16 +33,16 @@ public class GeneratorBack : MonoBehaviour {
 		if (QualitySettings.GetQualityLevel() > 1){		//<fastest
 			timer++;
 			// Spawns every distance[n] fixed steps; doubling a distance halves that layer's rate.
-			if ((float)timer%distance[0] == 0 && Global.state=="play" && Global.secondsLeft>6){
+			if (timer%distance[0] == 0 && Global.state=="play" && Global.secondsLeft>6){
 				Instantiate(debrisBack, new Vector3(transform.position.x + Random.Range(0f, 4f)*side, Random.Range(-2, 2), transform.position.z), Quaternion.identity);
 			}
-			if ((float)timer%distance[1] == 0 && Global.state=="play" && Global.secondsLeft>6){
+			if (timer%distance[1] == 0 && Global.state=="play" && Global.secondsLeft>6){
 				Instantiate(debrisBack, new Vector3(transform.position.x + Random.Range(4f, 24f)*side, Random.Range(-2, 4), transform.position.z), Quaternion.identity);
 			}
-			if ((float)timer%distance[2] == 0 && Global.state=="play" && Global.secondsLeft>6){
+			if (timer%distance[2] == 0 && Global.state=="play" && Global.secondsLeft>6){
 				Instantiate(debrisBack, new Vector3(transform.position.x + Random.Range(24f, 32f)*side, Random.Range(-2, 8), transform.position.z), Quaternion.identity);
 			}
-			if ((float)timer%distance[3] == 0 && Global.state=="play" && Global.secondsLeft>6){
+			if (timer%distance[3] == 0 && Global.state=="play" && Global.secondsLeft>6){
 				Instantiate(debrisBack, new Vector3(transform.position.x + Random.Range(32f, 64f)*side, Random.Range(-2, 16), transform.position.z), Quaternion.identity);
 			}
 			

@@ -19,7 +19,7 @@ public class ReturnToPosition : MonoBehaviour
     {
         if (Global.state == "wait2" || Global.state == "result")
         {
-            transform.position = Vector3.MoveTowards(transform.position, new Vector3(0, 0, 0), (float)0.1);
+            transform.position = Vector3.MoveTowards(transform.position, new Vector3(0, 0, 0), 0.1f);
             rb.velocity = new Vector3(0, 0, 0);
         }
     }

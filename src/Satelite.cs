@@ -83,7 +83,7 @@ public class Satelite : MonoBehaviour
         {
             // A fully stopped body gets a tiny push, so a probe sitting exactly at zero velocity
             // never stays still during play.
-            if (rb.velocity == new Vector3(0, 0, 0)) { rb.velocity = new Vector3((float)0.01, 0, 0); }
+            if (rb.velocity == new Vector3(0, 0, 0)) { rb.velocity = new Vector3(0.01f, 0, 0); }
             if (Input.GetKeyDown("space") && Global.projectiles > 0)
             {
                 // Spawned 2 units ahead on z so the missile does not start inside the probe's own
