@@ -260,7 +260,7 @@ public class Generator : MonoBehaviour {
 				float xpos;
 				// Path is a half sine over the part, converted from degrees to radians. It peaks
 				// at xPos+2 mid-part, e.g. xPos 8 gives 10, and returns to 0 at the end.
-				xpos=p/partLength*180;		xpos*=0.01745329251994329576923690768489f;	xpos=Mathf.Sin(xpos)*(xPos+2);
+				xpos=p/partLength*180;		xpos*=Mathf.Deg2Rad;	xpos=Mathf.Sin(xpos)*(xPos+2);
 				// Re-rolls until the debris is clear of the path. If no integer in -16..15 is
 				// clear, this never ends.
 				do {

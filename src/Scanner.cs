@@ -53,7 +53,7 @@ public class Scanner : MonoBehaviour
             pos = time / countdown * 360;
             // Degrees to radians; together with the sine and (x+1)/2 this gives 0..1, scaled to an
             // alpha of 0.1..0.8.
-            pos *= (float)0.0174533;
+            pos *= Mathf.Deg2Rad;
             pos = Mathf.Sin(pos);
             pos = (pos + 1) / 2;
             sr.color = new Vector4(1f, 1f, 1f, pos * 0.7f + 0.1f);
