@@ -26,7 +26,7 @@ public class DamageTanks : MonoBehaviour {
 		for(int a=0; a<cubic.Length; a++){
 			// Cubes show from 3, 6, 9, 12 units; with amount 10, three cubes are visible.
 			if ((a+1) * part <= amount) {
-				cubic[a].GetComponent<MeshRenderer>().enabled = true;;
+				cubic[a].GetComponent<MeshRenderer>().enabled = true;
 			} else {
 				cubic[a].GetComponent<MeshRenderer>().enabled = false;
 			}
@@ -72,7 +72,7 @@ public class DamageTanks : MonoBehaviour {
 
 	public void Invisible(){
 		for(int a=0; a<cubic.Length; a++){
-			cubic[a].GetComponent<MeshRenderer>().enabled = false;;
+			cubic[a].GetComponent<MeshRenderer>().enabled = false;
 		}
 
 		for(int a=0; a<cubic.Length; a++){
