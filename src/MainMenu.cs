@@ -40,12 +40,12 @@ public class MainMenu : MonoBehaviour
 		{
 			// Entry i maps to mission index i-1, so entry 1 is mission index 0 and text[4] is
 			// mission index 3.
-			int levelCount = i - 1; //count levels, first option is different
+			int levelIndex = i - 1; //mission index, first option is different
 			if(i == 0) //how to play
 			{
 				text[i] = "HOW TO PLAY";
 			}
-			else if(levelCount == Global.levelLast) //mission that can be played
+			else if(levelIndex == Global.levelLast) //mission that can be played
 			{
 				text[i] = "ACTUAL MISSION";
 
@@ -63,19 +63,19 @@ public class MainMenu : MonoBehaviour
 					text[i] = "NOT AVAILABLE\nPlay the tutorial first.";
 				}
 			}
-			else if(levelCount > Global.levelLast) //level after last finished element
+			else if(levelIndex > Global.levelLast) //level after last finished element
 			{
 				text[i] = "NOT AVAILABLE\nPlay previous missions to unlock.";
 			}
 			else //finished missions
 			{
-				// levelCount is below Global.levelLast here, so the result arrays are read only
+				// levelIndex is below Global.levelLast here, so the result arrays are read only
 				// for finished missions.
-				text[i] = "MISSION FINISHED\nData collected: " + Global.collectedEnd[levelCount] + "/12"
-					  + "\nBonus get: $" + Global.moneyEnd[levelCount] + " million"
+				text[i] = "MISSION FINISHED\nData collected: " + Global.collectedEnd[levelIndex] + "/12"
+					  + "\nBonus get: $" + Global.moneyEnd[levelIndex] + " million"
 					  + "\nProbe state: ";
 				// Values outside 0..2 append nothing after "Probe state: ".
-				switch(Global.damageEnd[levelCount]) //trip state
+				switch(Global.damageEnd[levelIndex]) //trip state
 				{
 					case 0:
 						text[i] += "undamaged";
@@ -89,7 +89,7 @@ public class MainMenu : MonoBehaviour
 				}
 				text[i] += "\nMentionable results: ";
 				// Values outside 0..4 append nothing after "Mentionable results: ".
-				switch(Global.storyEnd[levelCount]) //stories
+				switch(Global.storyEnd[levelIndex]) //stories
 				{
 					case 0:
 						text[i] += "Nothing special found.";
