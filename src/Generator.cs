@@ -65,7 +65,7 @@ public class Generator : MonoBehaviour {
 		debrisReg = new int[Random.Range((int)debrisPerRegion.x, (int)debrisPerRegion.y)];
 		intDebrisPart=new int[interestingDebrisPerSession];
 		specialPart=new int[partsSpecial];
-		//create debris array; new debris every 130 uprdatinter
+		//create debris array; new debris every 130 updates
 		for (int i=0; i<debrisReg.Length; i++){
 			debrisReg[i]=Random.Range(0, 130);
 		}

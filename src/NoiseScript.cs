@@ -132,7 +132,7 @@ public class NoiseScript : MonoBehaviour
 		speD = strD * 0.1f;
 		delayedActive = true;
 	}
-	//Called from CloudManager
+	//Called from Generator
 	public void NoiseSolarFlare()
 	{
 		normalActive=true;
