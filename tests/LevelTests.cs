@@ -12,7 +12,7 @@ public class LevelTests : GameTest
 		return n;
 	}
 
-	// Job 8: buy and sell tools and fuel; models, sliders and budget follow; space starts with what was bought.
+	// Buy and sell tools and fuel; models, sliders and budget follow; space starts with what was bought.
 	[Fact]
 	public void ShopBuysSellsAndStarts()
 	{
@@ -42,7 +42,7 @@ public class LevelTests : GameTest
 		Assert.Equal("wait", Global.state);
 	}
 
-	// Job 9: the countdown leads to play, the camera pans, the scanner overlay shows and beeps, the clock runs.
+	// The countdown leads to play, the camera pans, the scanner overlay shows and beeps, the clock runs.
 	[Fact]
 	public void LaunchCountsDownToPlay()
 	{
@@ -68,7 +68,7 @@ public class LevelTests : GameTest
 		Assert.StartsWith("00:59.", TextOf("Clock"));
 	}
 
-	// Job 10: thrust within the cap burns fuel, the alert shows when it is gone, a pickup refills, a border glows.
+	// Thrust within the cap burns fuel, the alert shows when it is gone, a pickup refills, a border glows.
 	[Fact]
 	public void FlightBurnsFuelAndRefills()
 	{
@@ -96,7 +96,7 @@ public class LevelTests : GameTest
 		Assert.InRange(glow.GetColor("_TintColor").a, 0.01f, 1f);
 	}
 
-	// Job 12: passing a scan asteroid in range counts data, pays with the popup, clears it and plays its sound.
+	// Passing a scan asteroid in range counts data, pays with the popup, clears it and plays its sound.
 	[Fact]
 	public void PassingAScanAsteroidScansIt()
 	{
@@ -120,7 +120,7 @@ public class LevelTests : GameTest
 		Assert.Equal(4, Global.money);
 	}
 
-	// Job 13: space fires; a missile destroys debris with an explosion and noise; interesting debris leaves a core that pays.
+	// Space fires; a missile destroys debris with an explosion and noise; interesting debris leaves a core that pays.
 	[Fact]
 	public void MissilesDestroyDebrisAndFreeDataCores()
 	{
@@ -158,7 +158,7 @@ public class LevelTests : GameTest
 		Assert.Equal(29.7f, far.transform.position.z, 3);
 	}
 
-	// Job 11: scan asteroids with fuel, debris, interesting debris, the special parts and background debris come in
+	// Scan asteroids with fuel, debris, interesting debris, the special parts and background debris come in
 	// and are removed behind the probe.
 	[Fact]
 	public void GeneratorFillsTheFieldAndClearsIt()

@@ -13,7 +13,7 @@ public class MenuTests : GameTest
 		Global.budget = new[] { 100f, 88f, 0f, 0f };
 	}
 
-	// Job 3: up/down move the highlight with the move sound and show the info; a locked mission refuses; quit ends.
+	// Up/down move the highlight with the move sound and show the info; a locked mission refuses; quit ends.
 	[Fact]
 	public void MenuMovesRefusesAndQuits()
 	{
@@ -30,7 +30,7 @@ public class MenuTests : GameTest
 		Assert.True(Engine.quit);
 	}
 
-	// Job 4: the open mission pans to its briefing; back returns; start loads the level with its budget.
+	// The open mission pans to its briefing; back returns; start loads the level with its budget.
 	[Fact]
 	public void BriefingShowsTheMissionAndStartsIt()
 	{
@@ -48,7 +48,7 @@ public class MenuTests : GameTest
 		Assert.Equal(100, Global.yourBudget);
 	}
 
-	// Job 5: a finished mission asks before replaying; no returns, yes clears its and later results and loads it.
+	// A finished mission asks before replaying; no returns, yes clears its and later results and loads it.
 	[Fact]
 	public void ReplayDialogResetsLaterResults()
 	{
@@ -69,7 +69,7 @@ public class MenuTests : GameTest
 		Assert.Equal("0|0|0|0", PlayerPrefs.GetString("Story End"));
 	}
 
-	// Job 6: hold backspace and b, release r: progress reset, saved, program quits; the next menu is new.
+	// Hold backspace and b, release r: progress reset, saved, program quits; the next menu is new.
 	[Fact]
 	public void HiddenResetClearsProgressAndQuits()
 	{

@@ -4,7 +4,7 @@ using Xunit;
 
 public class OutcomeTests : GameTest
 {
-	// Job 14: a border bounces and damages, debris damages and is removed, meshes and music follow, the third hit ends the run.
+	// A border bounces and damages, debris damages and is removed, meshes and music follow, the third hit ends the run.
 	[Fact]
 	public void HitsDamageTheProbeUntilGameOver()
 	{
@@ -53,7 +53,7 @@ public class OutcomeTests : GameTest
 		Assert.Contains("scene: Menu", Keys("down", "1", "space"));
 	}
 
-	// Job 15: escape stops time; continue resumes, restart reloads the level in the shop, main menu loads the menu.
+	// Escape stops time; continue resumes, restart reloads the level in the shop, main menu loads the menu.
 	[Fact]
 	public void PauseContinuesRestartsAndLeaves()
 	{
@@ -76,7 +76,7 @@ public class OutcomeTests : GameTest
 		Assert.Contains("scene: Menu", Keys("space"));
 	}
 
-	// Job 16: when time runs out camera and probe return, the result shows; retry reloads the shop; continue stores,
+	// When time runs out camera and probe return, the result shows; retry reloads the shop; continue stores,
 	// budgets, saves and loads the menu, where the next mission opens.
 	[Fact]
 	public void ResultStoresTheRunAndOpensTheNextMission()

@@ -2,7 +2,7 @@ using Xunit;
 
 public class SaveTests : GameTest
 {
-	// Job 2: every saved value comes back in the next run.
+	// Every saved value comes back in the next run.
 	[Fact]
 	public void SavedResultsAreLoadedByTheNextRun()
 	{

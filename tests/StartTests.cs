@@ -3,7 +3,7 @@ using Xunit;
 
 public class StartTests : GameTest
 {
-	// Job 1: the first start creates the save, space pans to the menu, a later start loads the save.
+	// The first start creates the save, space pans to the menu, a later start loads the save.
 	[Fact]
 	public void SpaceOnTheStartScreenLoadsTheMenu()
 	{
@@ -24,7 +24,7 @@ public class StartTests : GameTest
 		Assert.DoesNotContain("log: saved", second);
 	}
 
-	// Job 7: space on the end screen pans and loads the menu.
+	// Space on the end screen pans and loads the menu.
 	[Fact]
 	public void SpaceOnTheEndScreenLoadsTheMenu()
 	{

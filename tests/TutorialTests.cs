@@ -10,7 +10,7 @@ public class TutorialTests : GameTest
 		Assert.True(Global.tutorial);
 	}
 
-	// Job 17: the pop-ups come in order in slow motion, with the scan and data retries; the last key marks the
+	// The pop-ups come in order in slow motion, with the scan and data retries; the last key marks the
 	// tutorial played, saves and opens mission 1 in the menu.
 	[Fact]
 	public void TutorialRunsThroughToTheMenu()
